@@ -1,0 +1,13 @@
+using UnityEngine;
+using System.Runtime;
+
+[System.Serializable]
+public class Secret : MonoBehaviour
+{
+	public UILabel lblSecret;
+	
+	public virtual void Start ()
+	{
+		lblSecret.text = "" + GlobalData.SECRET_CODE;
+	}
+}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Runtime;
+using System.Collections.Generic;
 
 [System.Serializable]
 public class InitialSetUp : MonoBehaviour
@@ -153,6 +154,15 @@ public class InitialSetUp : MonoBehaviour
 			ES2.Save(0, GlobalData.KEY_BEST_CHALLENGE_NUMBER);
 			GlobalData.BEST_CHALLENGE_NUMBER = 0;
 			Debug.Log("First launch - best challenge number: " + GlobalData.BEST_CHALLENGE_NUMBER);
+		}
+		
+		if(!ES2.Exists("AllLevelsData.txt?tag=myList"))
+		{
+			Dictionary<int, int> levelStars = new Dictionary<int, int>();
+			for (int level = 1; level <= 300; level++)
+				levelStars[level] = 0;
+			ES2.Save(levelStars, "AllLevelsData.txt?tag=myList");
+			Debug.Log("First launch - stars of each level: 0");
 		}
 	}
 

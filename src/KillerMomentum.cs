@@ -23,12 +23,8 @@ public class KillerMomentum : MonoBehaviour
 		isAxisZ = true;
 	}
 	
-	/// <summary>
-	/// The first swing starts before the angles below are set, so it turns toward zero.
-	/// </summary>
 	public virtual void Start()
 	{
-		momentumLeft();
 		rotLeft = Vector3.zero;
 		rotRight = Vector3.zero;
 		
@@ -44,6 +40,7 @@ public class KillerMomentum : MonoBehaviour
 			rotRight.x = -25;
 		}
 		
+		momentumLeft();
 	}
 	
 	public virtual void Update()

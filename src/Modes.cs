@@ -1,0 +1,1 @@
+public enum Modes { PAUSE, RESUME }

@@ -1,0 +1,5 @@
+// Stand-in for Unity: CollisionDetectionMode.
+namespace UnityEngine
+{
+	public enum CollisionDetectionMode { Discrete, Continuous }
+}

@@ -1,0 +1,5 @@
+// Stand-in for Unity: KeyCode, with the one key the scripts read.
+namespace UnityEngine
+{
+	public enum KeyCode { Escape }
+}

@@ -1,0 +1,7 @@
+// Small replacement for the NGUI label widget: only its text.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour
+{
+	public string text = "";
+}

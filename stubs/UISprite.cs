@@ -1,0 +1,6 @@
+// Small replacement for the NGUI sprite widget: nothing is drawn.
+using UnityEngine;
+
+public class UISprite : MonoBehaviour
+{
+}

@@ -1,0 +1,11 @@
+// Stand-in for Unity: Vector2.
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y) { this.x = x; this.y = y; }
+	}
+}

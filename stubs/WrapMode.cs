@@ -1,0 +1,5 @@
+// Stand-in for Unity: WrapMode.
+namespace UnityEngine
+{
+	public enum WrapMode { Default, Once, Loop }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The game and the engine keep their state in static fields, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from the game's first values, an empty scene and an empty save folder; the scenes
+// are the start program's own.
+public abstract class GameTest
+{
+	private static readonly FieldInfo[] globals = typeof(GlobalData).GetFields(BindingFlags.Public | BindingFlags.Static);
+	private static readonly object[] firstValues = globals.Select(f => f.GetValue(null)).ToArray();
+
+	protected GameTest()
+	{
+		for (int i = 0; i < globals.Length; i++)
+			globals[i].SetValue(null, firstValues[i]);
+		Engine.Reset();
+		Program.RegisterScenes();
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "maze-ball-tests", Guid.NewGuid().ToString());
+	}
+
+	protected static void Load(string scene)
+	{
+		Application.LoadLevel(scene);
+		Engine.Frame(0.02f);
+	}
+
+	protected static void Run(string commands)
+	{
+		foreach (string command in commands.Split(';'))
+			Program.Command(command);
+	}
+
+	protected static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+
+	protected static string Text(string label) { return Find<UILabel>(label).text; }
+}

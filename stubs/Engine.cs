@@ -12,6 +12,7 @@ namespace UnityEngine
 		// The host's scene builders by name; a name with none loads an empty scene.
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static List<GameObject> objects = new List<GameObject>();
+		internal static List<Object> doomed = new List<Object>();
 		internal static string pendingScene;
 
 		// Keeps the object (and its children) out of the scene, for Instantiate only.
@@ -22,20 +23,10 @@ namespace UnityEngine
 				Prefab(child.gameObject);
 		}
 
-		// One frame of the given step: a pending scene switch, the messages, the physics and the clock.
+		// One frame of the given step: the messages, the physics and the clock.
 		public static void Frame(float step)
 		{
-			if (pendingScene != null)
-			{
-				string name = pendingScene;
-				pendingScene = null;
-				foreach (GameObject go in objects)
-					go.destroyed = true;
-				objects.Clear();
-				Application.loadedLevelName = name;
-				if (scenes.ContainsKey(name))
-					scenes[name]();
-			}
+			SwitchScene();
 			Time.deltaTime = step * Time.timeScale;
 			List<MonoBehaviour> behaviours = objects.Where(go => go.activeInHierarchy)
 				.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
@@ -60,15 +51,36 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Where(go => go.activeInHierarchy).ToList())
 				if (go.GetComponent<Rigidbody>() != null)
 					go.transform.position = go.transform.position + go.GetComponent<Rigidbody>().velocity * Time.deltaTime;
+			foreach (Object obj in doomed.ToList())
+				Object.DestroyNow(obj);
+			doomed.Clear();
 			Time.time += Time.deltaTime;
 			Input.touches = new Touch[0];
 			Input.keysDown.Clear();
+			SwitchScene();
+		}
+
+		// A scene asked for is built before the next frame.
+		private static void SwitchScene()
+		{
+			if (pendingScene == null)
+				return;
+			string name = pendingScene;
+			pendingScene = null;
+			foreach (GameObject go in objects)
+				go.destroyed = true;
+			objects.Clear();
+			doomed.Clear();
+			Application.loadedLevelName = name;
+			if (scenes.ContainsKey(name))
+				scenes[name]();
 		}
 
 		// An empty scene and a fresh clock and device.
 		public static void Reset()
 		{
 			objects.Clear();
+			doomed.Clear();
 			pendingScene = null;
 			Time.time = Time.deltaTime = 0;
 			Time.timeScale = 1;

@@ -27,7 +27,10 @@ namespace UnityEngine
 			return map[original];
 		}
 
-		public static void Destroy(Object obj)
+		// As in Unity, the object goes at the end of the frame.
+		public static void Destroy(Object obj) { Engine.doomed.Add(obj); }
+
+		internal static void DestroyNow(Object obj)
 		{
 			if (obj is GameObject)
 				((GameObject)obj).Remove();

@@ -48,7 +48,9 @@ namespace UnityEngine
 		private static float Degrees(float radians)
 		{
 			float d = (float)Math.Round(radians * 180 / Mathf.PI, 4) % 360;
-			return d < 0 ? d + 360 : d;
+			if (d < 0)
+				d += 360;
+			return d == 0 ? 0 : d;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward)

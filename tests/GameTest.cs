@@ -39,4 +39,17 @@ public abstract class GameTest
 	protected static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
 	protected static string Text(string label) { return Find<UILabel>(label).text; }
+
+	protected static T Make<T>(string name) where T : Component, new() { return new GameObject(name).AddComponent<T>(); }
+
+	// What the game printed while the commands ran.
+	protected static string Log(string commands)
+	{
+		TextWriter console = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		try { Run(commands); }
+		finally { Console.SetOut(console); }
+		return log.ToString();
+	}
 }

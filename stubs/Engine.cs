@@ -48,9 +48,8 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in behaviours)
 					if (b.started && Runs(b, true))
 						Call(b, message);
-			foreach (GameObject go in objects.Where(go => go.activeInHierarchy).ToList())
-				if (go.GetComponent<Rigidbody>() != null)
-					go.transform.position = go.transform.position + go.GetComponent<Rigidbody>().velocity * Time.deltaTime;
+			foreach (Rigidbody body in objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<Rigidbody>()).Where(body => body != null))
+				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			foreach (Object obj in doomed.ToList())
 				Object.DestroyNow(obj);
 			doomed.Clear();
@@ -92,7 +91,7 @@ namespace UnityEngine
 
 		private static bool Runs(MonoBehaviour b, bool needsEnabled)
 		{
-			return b && b.gameObject.components.Contains(b) && b.gameObject.activeInHierarchy && (b.enabled || !needsEnabled);
+			return b && b.gameObject.activeInHierarchy && (b.enabled || !needsEnabled);
 		}
 
 		internal static void Call(Component target, string message, params object[] args)

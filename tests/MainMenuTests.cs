@@ -78,14 +78,16 @@ public class MainMenuTests : GameTest
 		foreach (var scene in scenes)
 		{
 			Load("TutorialScene");
-			GlobalData.CURRENT_GAME_STATUS = 0;
-			Time.timeScale = 0;
 			Make<btnGo>("go").goScene = scene.Key;
 			log += Log("click go");
 			Assert.Equal(scene.Value, Application.loadedLevelName);
-			if (scene.Key == GoScenes.GAME_RESTART)
-				Assert.Equal(new[] { 1, 1f }, new[] { GlobalData.CURRENT_GAME_STATUS, Time.timeScale });
 		}
+		GlobalData.CURRENT_GAME_STATUS = 0;
+		Time.timeScale = 0;
+		btnGo restart = Make<btnGo>("restart");
+		restart.goScene = GoScenes.GAME_RESTART;
+		restart.OnClick();
+		Assert.Equal(new[] { 1, 1f }, new[] { GlobalData.CURRENT_GAME_STATUS, Time.timeScale });
 		Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=com.example.mazegame", log);
 		Assert.Contains("Open URL: https://twitter.com/ExampleGameStudio", log);
 		Assert.Contains("Open URL: https://www.facebook.com/ExampleMazeGame", log);

@@ -25,12 +25,14 @@ public class ObstacleTests : GameTest
 		turret.bulletPivot.position = new Vector3(0, 2, 0);
 		Run("wait 0");
 		Assert.InRange(turret.transform.eulerAngles.y, 1, 89);
+		Assert.Equal(0, Count("bullet"));
+		Run("wait 0");
+		Rigidbody bullet = Find<Rigidbody>("bullet");
+		Assert.Equal((turret.transform.forward * 200).ToString(), bullet.velocity.ToString());
+		Assert.Equal(2, bullet.transform.position.y);
 		Run("wait 1");
 		Assert.InRange(turret.transform.eulerAngles.y, 89, 90);
 		Assert.Equal(1, Count("bullet"));
-		Rigidbody bullet = Find<Rigidbody>("bullet");
-		Assert.InRange(bullet.transform.position.y, 2, 2);
-		Assert.InRange(bullet.velocity.magnitude, 199, 201);
 		Run("wait 1.1");
 		Assert.Equal(2, Count("bullet"));
 		Run("hit bullet");
@@ -141,7 +143,9 @@ public class ObstacleTests : GameTest
 		parent.transform.position = new Vector3(5, 0, 5);
 		ThrowUp up = Make<ThrowUp>("up");
 		ThrowSide side = Make<ThrowSide>("side");
-		foreach (Component spike in new Component[] { up, side })
+		ThrowSide sideZ = Make<ThrowSide>("sideZ");
+		sideZ.isX = false;
+		foreach (Component spike in new Component[] { up, side, sideZ })
 		{
 			spike.transform.parent = parent.transform;
 			spike.transform.position = new Vector3(6, 1, 7);
@@ -149,8 +153,11 @@ public class ObstacleTests : GameTest
 		Run("wait 0.5");
 		Assert.Equal(new Vector3(5, 1, 5), up.transform.position);
 		Assert.Equal(new Vector3(6, 0, 5), side.transform.position);
-		Run("wait 0.8");
+		Run("wait 0.7");
+		Assert.InRange(sideZ.transform.position.z, 15, 25);
+		Run("wait 0.1");
 		Assert.InRange(side.transform.position.x, 20, 25);
+		Assert.InRange(sideZ.transform.position.z, 5, 8);
 		Run("wait 1");
 		Assert.InRange(up.transform.position.y, 8, 10);
 		Assert.InRange(side.transform.position.x, 6, 21);
@@ -250,15 +257,17 @@ public class ObstacleTests : GameTest
 	{
 		Load("GameScene");
 		Transform camera = GameObject.Find("Camera").transform;
-		Program.Command("drag 10 0");
+		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(10, 0) } };
+		Run("wait 0");
 		Assert.InRange(camera.eulerAngles.y, 49.9f, 50.1f);
+		Assert.Equal("(-7.7, 0.0, -6.4)", camera.position.ToString());
+		Assert.Equal(0, Time.timeScale);
+		Run("drag 0 0;wait 1.5");
 		Assert.Equal(1, Time.timeScale);
-		Run("wait 1.5");
 		Assert.InRange(camera.eulerAngles.y, 0, 0.1f);
 		Assert.InRange(camera.position.magnitude, 0, 0.1f);
 		GlobalData.CURRENT_GAME_STATUS = 0;
-		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(10, 0) } };
-		Run("wait 0");
+		Run("drag 10 0");
 		Assert.InRange(camera.eulerAngles.y, 0, 0.1f);
 	}
 

@@ -125,6 +125,7 @@ public class PlayTests : GameTest
 		Load("GameScene");
 		Run("click btnPause");
 		Assert.Equal(new[] { 0, 0f }, new[] { GlobalData.CURRENT_GAME_STATUS, Time.timeScale });
+		Assert.NotNull(GameObject.Find("PauseDialog"));
 		Run("click btnResume");
 		Assert.Equal(new[] { 1, 1f }, new[] { GlobalData.CURRENT_GAME_STATUS, Time.timeScale });
 		Assert.Null(GameObject.Find("PauseDialog"));

@@ -40,6 +40,12 @@ public abstract class GameTest
 
 	protected static string Text(string label) { return Find<UILabel>(label).text; }
 
+	// The positions of the scene's objects of that name.
+	protected static string[] Named(string name)
+	{
+		return Engine.objects.Where(go => go.name == name).Select(go => go.transform.position.ToString()).OrderBy(p => p).ToArray();
+	}
+
 	protected static T Make<T>(string name) where T : Component, new() { return new GameObject(name).AddComponent<T>(); }
 
 	// What the game printed while the commands ran.

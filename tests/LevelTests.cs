@@ -5,11 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	private static string[] Named(string name)
-	{
-		return Engine.objects.Where(go => go.name == name).Select(go => go.transform.position.ToString()).OrderBy(p => p).ToArray();
-	}
-
 	[Fact]
 	public void EachModeBuildsItsLevelFromTheShippedFiles()
 	{

@@ -5,8 +5,6 @@ using Xunit;
 
 public class ObstacleTests : GameTest
 {
-	private static int Count(string name) { return Engine.objects.Count(go => go.name == name); }
-
 	private static T Prefab<T>(string name) where T : Component, new()
 	{
 		T prefab = Make<T>(name);
@@ -25,21 +23,21 @@ public class ObstacleTests : GameTest
 		turret.bulletPivot.position = new Vector3(0, 2, 0);
 		Run("wait 0");
 		Assert.InRange(turret.transform.eulerAngles.y, 1, 89);
-		Assert.Equal(0, Count("bullet"));
+		Assert.Empty(Named("bullet"));
 		Run("wait 0");
 		Rigidbody bullet = Find<Rigidbody>("bullet");
 		Assert.Equal((turret.transform.forward * 200).ToString(), bullet.velocity.ToString());
 		Assert.Equal(2, bullet.transform.position.y);
 		Run("wait 1");
 		Assert.InRange(turret.transform.eulerAngles.y, 89, 90);
-		Assert.Equal(1, Count("bullet"));
+		Assert.Single(Named("bullet"));
 		Run("wait 1.1");
-		Assert.Equal(2, Count("bullet"));
+		Assert.Equal(2, Named("bullet").Length);
 		Run("hit bullet");
-		Assert.Equal(1, Count("bullet"));
+		Assert.Single(Named("bullet"));
 		Find<Bullet>("bullet").OnTriggerEnter(null);
 		Run("wait 0");
-		Assert.Equal(0, Count("bullet"));
+		Assert.Empty(Named("bullet"));
 	}
 
 	[Fact]
@@ -48,13 +46,13 @@ public class ObstacleTests : GameTest
 		Make<Bullet>("bullet");
 		Make<BugBullet>("bugBullet");
 		Run("wait 2.9");
-		Assert.Equal(1, Count("bugBullet"));
+		Assert.Single(Named("bugBullet"));
 		Run("wait 0.2");
-		Assert.Equal(0, Count("bugBullet"));
+		Assert.Empty(Named("bugBullet"));
 		Run("wait 6.8");
-		Assert.Equal(1, Count("bullet"));
+		Assert.Single(Named("bullet"));
 		Run("wait 0.2");
-		Assert.Equal(0, Count("bullet"));
+		Assert.Empty(Named("bullet"));
 	}
 
 	[Fact]

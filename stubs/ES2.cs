@@ -10,28 +10,27 @@ public static class ES2
 {
 	public static bool Exists(string path)
 	{
-		string tag;
-		JsonObject file = Read(path, out tag);
-		return file.ContainsKey(tag);
+		string file, tag;
+		return Read(path, out file, out tag).ContainsKey(tag);
 	}
 
 	public static void Save<T>(T value, string path)
 	{
-		string tag;
-		JsonObject file = Read(path, out tag);
-		file[tag] = JsonSerializer.SerializeToNode(value);
+		string file, tag;
+		JsonObject saved = Read(path, out file, out tag);
+		saved[tag] = JsonSerializer.SerializeToNode(value);
 		Directory.CreateDirectory(Application.persistentDataPath);
-		File.WriteAllText(FileOf(path), file.ToJsonString());
+		File.WriteAllText(file, saved.ToJsonString());
 	}
 
 	// Throws when the path was never saved.
 	public static T Load<T>(string path)
 	{
-		string tag;
-		JsonObject file = Read(path, out tag);
-		if (!file.ContainsKey(tag))
+		string file, tag;
+		JsonObject saved = Read(path, out file, out tag);
+		if (!saved.ContainsKey(tag))
 			throw new IOException("ES2: nothing saved at " + path);
-		return file[tag].Deserialize<T>();
+		return saved[tag].Deserialize<T>();
 	}
 
 	public static Dictionary<TKey, TValue> LoadDictionary<TKey, TValue>(string path)
@@ -39,17 +38,12 @@ public static class ES2
 		return Load<Dictionary<TKey, TValue>>(path);
 	}
 
-	private static string FileOf(string path)
-	{
-		int at = path.IndexOf("?tag=");
-		return Path.Combine(Application.persistentDataPath, at < 0 ? path : path.Substring(0, at));
-	}
-
-	private static JsonObject Read(string path, out string tag)
+	// The values saved in the path's file, with the file's full name and the path's tag.
+	private static JsonObject Read(string path, out string file, out string tag)
 	{
 		int at = path.IndexOf("?tag=");
 		tag = at < 0 ? "" : path.Substring(at + 5);
-		string file = FileOf(path);
+		file = Path.Combine(Application.persistentDataPath, at < 0 ? path : path.Substring(0, at));
 		return File.Exists(file) ? JsonNode.Parse(File.ReadAllText(file)).AsObject() : new JsonObject();
 	}
 }

@@ -28,20 +28,7 @@ namespace UnityEngine
 		{
 			SwitchScene();
 			Time.deltaTime = step * Time.timeScale;
-			List<MonoBehaviour> behaviours = objects.Where(go => go.activeInHierarchy)
-				.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
-			foreach (MonoBehaviour b in behaviours)
-				if (!b.awoken && Runs(b, false))
-				{
-					b.awoken = true;
-					Call(b, "Awake");
-				}
-			foreach (MonoBehaviour b in behaviours)
-				if (!b.started && Runs(b, true))
-				{
-					b.started = true;
-					Call(b, "Start");
-				}
+			List<MonoBehaviour> behaviours = Begin();
 			// As in Unity, no physics step runs while the time scale is 0.
 			string[] messages = Time.timeScale > 0 ? new[] { "FixedUpdate", "Update", "LateUpdate" } : new[] { "Update", "LateUpdate" };
 			foreach (string message in messages)
@@ -59,7 +46,27 @@ namespace UnityEngine
 			SwitchScene();
 		}
 
-		// A scene asked for is built before the next frame.
+		// Awake, then Start, of the active behaviours that have not had them; returns the scene's behaviours.
+		private static List<MonoBehaviour> Begin()
+		{
+			List<MonoBehaviour> behaviours = objects.Where(go => go.activeInHierarchy)
+				.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
+			foreach (MonoBehaviour b in behaviours)
+				if (!b.awoken && Runs(b, false))
+				{
+					b.awoken = true;
+					Call(b, "Awake");
+				}
+			foreach (MonoBehaviour b in behaviours)
+				if (!b.started && Runs(b, true))
+				{
+					b.started = true;
+					Call(b, "Start");
+				}
+			return behaviours;
+		}
+
+		// A scene asked for is built before the next frame, and runs Awake and Start before the host's next command, as in Unity.
 		private static void SwitchScene()
 		{
 			if (pendingScene == null)
@@ -73,6 +80,7 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			if (scenes.ContainsKey(name))
 				scenes[name]();
+			Begin();
 		}
 
 		// An empty scene and a fresh clock and device.

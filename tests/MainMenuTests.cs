@@ -27,6 +27,15 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
+	public void AMenuLoadedByTheBackKeyHidesTheSecretButtonBeforeTheNextTap()
+	{
+		Load("MainMenuScene");
+		Run("click btnCredits;back;click btnSecret");
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.Null(GameObject.Find("btnSecret"));
+	}
+
+	[Fact]
 	public void BannerIsEnabledOnceAndTheMenusClearIt()
 	{
 		Application.LoadLevel("LevelsScene_Challenge");

@@ -12,7 +12,7 @@ namespace UnityEngine
 		// Set by Quit: the host stops after the frame.
 		public static bool isQuitting;
 
-		// The scene is switched at the start of the next frame.
+		// The scene is built before the next frame, with its Awake and Start (Engine.SwitchScene).
 		public static void LoadLevel(string name) { Engine.pendingScene = name; }
 
 		public static void Quit() { isQuitting = true; }

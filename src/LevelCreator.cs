@@ -141,7 +141,7 @@ public class LevelCreator : MonoBehaviour
             // Near the top of the range the upper bound is pinned to 300 so the random pick stays
             // inside the bundled levels. Random.Range with ints excludes the upper bound, so level
             // 300 itself is never picked.
-            if (maxLevel >= 300 - range) {
+            if (maxLevel >= 300) {
                 maxLevel = 300;
             }
             // When fewer than 70 levels remain above the last reached level, the window is shifted

@@ -53,7 +53,7 @@ public class ObjectRotate : MonoBehaviour {
 				    if(go) 
 				    	iTween.Stop(go);
 	     			
-				    // Game time stops while dragging and resumes only on a touch that ends.
+				    // Game time stops while dragging and resumes only on a touch that ends or is cancelled.
 				    Time.timeScale = 0;
 	     			
 				    // A 10 pixel drag with xSpeed 250 turns the camera 50 degrees.
@@ -67,7 +67,7 @@ public class ObjectRotate : MonoBehaviour {
 				    transform.position = position;
 				}
 			
-				if (touch.phase == TouchPhase.Ended){			
+				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){			
 				
 				    Time.timeScale = 1;
 

@@ -18,7 +18,7 @@ public class Platform : MonoBehaviour
 	{
 		if (other.rigidbody != null)
 		{
-			other.rigidbody.AddRelativeForce(new Vector3(0, -forceX, -forceX));
+			other.rigidbody.AddForce(transform.TransformDirection(new Vector3(0, -forceX, -forceX)));
 		}
 	}
 }

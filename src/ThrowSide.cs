@@ -47,9 +47,10 @@ public class ThrowSide : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Pins Z and Y to the anchor every frame, so only X moves.
+		// Pins Y to the anchor every frame, and Z too when the spike pushes along X.
 		Vector3 position = transform.position;
-		position.z = motherPos.z;
+		if (isX)
+			position.z = motherPos.z;
 		transform.position = position;
 
 		position = transform.position;

@@ -6,9 +6,9 @@ public class Thrower : MonoBehaviour {
  
  // To detect the collision
  public virtual void OnTriggerEnter (Collider other) {
-  // Only bodies with a rigidbody are pushed; the force is along the other body's own local Z axis,
-  // not this object's.
+  // Only bodies with a rigidbody are pushed; the force is along this object's own local Z axis,
+  // not the other body's.
   if(other.rigidbody != null)
-   other.rigidbody.AddRelativeForce(0, 0, forceX);
+   other.rigidbody.AddForce(transform.TransformDirection(new Vector3(0, 0, forceX)));
  }
 }

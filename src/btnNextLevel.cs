@@ -7,7 +7,7 @@ public class btnNextLevel : MonoBehaviour {
  
  public virtual void Start () {
   // Check last level of Normal sequence
-  if(GlobalData.CURRENT_LEVEL >= 300)
+  if(GlobalData.CURRENT_PLAY_MODE <= 3 && GlobalData.CURRENT_LEVEL >= 300)
   {
    lblNextButton.text = "Secret";
   }

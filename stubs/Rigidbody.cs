@@ -10,11 +10,6 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force) { velocity = velocity + force * (Time.fixedDeltaTime / mass); }
 
-		// A force along the body's own axes.
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
-
-		public void AddRelativeForce(float x, float y, float z) { AddRelativeForce(new Vector3(x, y, z)); }
-
 		public void WakeUp() { }
 	}
 }

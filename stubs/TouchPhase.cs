@@ -1,5 +1,5 @@
 // Stand-in for Unity: TouchPhase.
 namespace UnityEngine
 {
-	public enum TouchPhase { Moved, Ended }
+	public enum TouchPhase { Moved, Ended, Canceled }
 }

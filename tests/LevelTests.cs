@@ -42,7 +42,7 @@ public class LevelTests : GameTest
 			Application.LoadLevel("GameScene");
 			int level = int.Parse(Log("wait 0").Split('\n').First(l => l.StartsWith("Level Start: ")).Substring(13));
 			int min = reached + 70 >= 300 ? 230 : reached;
-			Assert.InRange(level, min, reached + 70 >= 230 ? 299 : reached + 69);
+			Assert.InRange(level, min, reached + 70 >= 300 ? 299 : reached + 69);
 		}
 	}
 

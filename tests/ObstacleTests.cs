@@ -155,7 +155,7 @@ public class ObstacleTests : GameTest
 		Assert.InRange(sideZ.transform.position.z, 15, 25);
 		Run("wait 0.1");
 		Assert.InRange(side.transform.position.x, 20, 25);
-		Assert.InRange(sideZ.transform.position.z, 5, 8);
+		Assert.InRange(sideZ.transform.position.z, 20, 25);
 		Run("wait 1");
 		Assert.InRange(up.transform.position.y, 8, 10);
 		Assert.InRange(side.transform.position.x, 6, 21);
@@ -166,15 +166,17 @@ public class ObstacleTests : GameTest
 	}
 
 	[Fact]
-	public void ThrowerAndPlatformPushABodyAlongItsOwnAxes()
+	public void ThrowerAndPlatformPushABodyAlongTheirOwnAxes()
 	{
 		Rigidbody body = Make<Rigidbody>("body");
 		body.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Collider collider = body.gameObject.AddComponent<Collider>();
-		Make<Thrower>("thrower").OnTriggerEnter(collider);
-		Assert.Equal("(10.0, 0.0, 0.0)", body.velocity.ToString());
+		Thrower thrower = Make<Thrower>("thrower");
+		thrower.transform.rotation = Quaternion.Euler(0, -90, 0);
+		thrower.OnTriggerEnter(collider);
+		Assert.Equal("(-10.0, 0.0, 0.0)", body.velocity.ToString());
 		Make<Platform>("platform").OnTriggerEnter(collider);
-		Assert.Equal("(-190.0, -200.0, 0.0)", body.velocity.ToString());
+		Assert.Equal("(-10.0, -200.0, -200.0)", body.velocity.ToString());
 		Make<Thrower>("thrower2").OnTriggerEnter(Make<Collider>("wall"));
 		Make<Platform>("platform2").OnTriggerEnter(Make<Collider>("wall"));
 	}

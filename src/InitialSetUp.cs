@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime;
 using System.Collections.Generic;
 
 [System.Serializable]

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Runtime;
 
 [System.Serializable]
 public class Stats : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime;
 
 [System.Serializable]
 public class btnPlayModes : MonoBehaviour

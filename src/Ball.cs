@@ -14,7 +14,7 @@ public class Ball : MonoBehaviour {
 	public virtual void  Start (){
 		rigidbody.collisionDetectionMode = CollisionDetectionMode.Continuous;
 		// Circumference from the collider's x radius: extents.x of 0.5 gives about 3.14.
-		circ = 6.2831855f * collider.bounds.extents.x;
+		circ = 2.0f * Mathf.PI * collider.bounds.extents.x;
 	}
 
 	public virtual void FixedUpdate (){
@@ -23,11 +23,8 @@ public class Ball : MonoBehaviour {
 		tilt.x = Input.acceleration.x;
 		tilt.y = 0;
 		
-		Vector3 tmp = Vector3.zero;
 		// Rotation is reset to identity every physics step, so the ball never shows spin.
-		Quaternion tmp2 = transform.rotation;
-		tmp2.eulerAngles = tmp;
-		transform.rotation = tmp2;
+		transform.eulerAngles = Vector3.zero;
 		
 		// Together these four checks zero any axis whose tilt lies strictly between -stopRange and
 		// stopRange. For example, 0.003 or -0.003 becomes 0.

@@ -42,7 +42,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
 			}
-			set { this = Euler(value.x, value.y, value.z); }
 		}
 
 		private static float Degrees(float radians)

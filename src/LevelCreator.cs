@@ -95,8 +95,8 @@ public class LevelCreator : MonoBehaviour
     }
 
     public virtual void Start() {
-        // A sleep timeout of -1 keeps the screen awake during play.
-        Screen.sleepTimeout = -1;
+        // NeverSleep keeps the screen awake during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         this.loadGameScene();
         // The reset runs after the level is built, so loadGameScene reads the mode and level
         // values before they are cleared.
@@ -191,9 +191,9 @@ public class LevelCreator : MonoBehaviour
             string horizontalBlocks = level.SelectSingleNode("horizontalBlocks").InnerText;
             // Each character of the string is one wall slot, and only the character '1' places a
             // block.
-            this.createHorizontalBlocks((UnityScript.Lang.Array)(System.Array)horizontalBlocks.ToCharArray());
+            this.createHorizontalBlocks((UnityScript.Lang.Array)horizontalBlocks.ToCharArray());
             string verticalBlocks = level.SelectSingleNode("verticalBlocks").InnerText;
-            this.createVerticalBlocks((UnityScript.Lang.Array)(System.Array)verticalBlocks.ToCharArray());
+            this.createVerticalBlocks((UnityScript.Lang.Array)verticalBlocks.ToCharArray());
             int mode = GlobalData.CURRENT_PLAY_MODE;
             // Stars are placed only in the normal modes 1 to 3; challenge, legend and kids levels
             // get walls and obstacles only.
@@ -353,7 +353,7 @@ public class LevelCreator : MonoBehaviour
         // because a spawned instance cannot hold scene references from the prefab. It throws if
         // that component is missing.
         if (id == 26) {
-            LevelEnd levelEnd = (LevelEnd)instance.gameObject.GetComponent(typeof(LevelEnd));
+            LevelEnd levelEnd = instance.gameObject.GetComponent<LevelEnd>();
             levelEnd.levelEndDialogBox = this.levelEndDialogBox;
             levelEnd.levelEndDialogBox_Challenge = this.levelEndDialogBox_Challenge;
             levelEnd.levelEndDialogBox_Legend_20 = this.levelEndDialogBox_Legend_20;

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
 		internal virtual Component Clone(GameObject owner, Dictionary<Object, Object> map)
 		{

@@ -32,19 +32,18 @@ public class Stats : MonoBehaviour
 	{
 		// Star counts per level are stored as one dictionary under a tag in AllLevelsData.txt,
 		// level number mapped to stars.
-		string dataFile1 = "AllLevelsData.txt?tag=myList";
-		Dictionary<int, int> dataDictionary1 = new Dictionary<int, int>();
-		int checkTotalStars = 0;
+		string dictFile = "AllLevelsData.txt?tag=myList";
+		int totalStars = 0;
 			
-		dataDictionary1 = ES2.LoadDictionary<int, int>(dataFile1);
+		Dictionary<int, int> levelStars = ES2.LoadDictionary<int, int>(dictFile);
 			
-		foreach(int key in dataDictionary1.Keys)
+		foreach(int key in levelStars.Keys)
 		{
-			checkTotalStars = checkTotalStars + dataDictionary1[key];
+			totalStars = totalStars + levelStars[key];
 		}
 		
 		// 900 is 300 levels times at most 3 stars.
-		lbl_04.text = "Stars Collected:  " + checkTotalStars + "/900";
+		lbl_04.text = "Stars Collected:  " + totalStars + "/900";
 	}
 	
 	public virtual void calculateTime()
@@ -54,9 +53,9 @@ public class Stats : MonoBehaviour
 		if (GlobalData.TOTAL_GAME_PLAY_TIME > 60)
 		{
 			int time         = GlobalData.TOTAL_GAME_PLAY_TIME;
-			int hours        = (int)(time/3600);
-			int minutes      = (int)((time%3600)/60);
-			int seconds      = (int)(time%60);
+			int hours        = time/3600;
+			int minutes      = (time%3600)/60;
+			int seconds      = time%60;
 			
 			string hourText  = string.Empty;
 			string minText   = string.Empty;

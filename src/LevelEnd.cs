@@ -204,23 +204,21 @@ public class LevelEnd : MonoBehaviour
 	        // A single saved dictionary maps each level number to the best number of stars
 	        // collected on it.
 	        const string dictFile = "AllLevelsData.txt?tag=myList";
-	        Dictionary<int, int> someList = new Dictionary<int, int>();
-
-	        someList = ES2.LoadDictionary<int, int>(dictFile);
+	        Dictionary<int, int> levelStars = ES2.LoadDictionary<int, int>(dictFile);
 
 
 
 
 			// The indexer throws if the current level has no entry, so the dictionary must hold a
 			// key for every level. Stars only ever go up: 2 stored and 1 collected keeps 2.
-			if (someList [GlobalData.CURRENT_LEVEL] < GlobalData.COLLECTED_STARS) 
+			if (levelStars [GlobalData.CURRENT_LEVEL] < GlobalData.COLLECTED_STARS) 
 			{
-				someList [GlobalData.CURRENT_LEVEL] = GlobalData.COLLECTED_STARS;
+				levelStars [GlobalData.CURRENT_LEVEL] = GlobalData.COLLECTED_STARS;
 			}
 
 
 
-			ES2.Save(someList,dictFile);
+			ES2.Save(levelStars,dictFile);
 			Debug.Log ("Saved level stars: " + GlobalData.COLLECTED_STARS);
 	
 		}	

@@ -20,7 +20,7 @@ public class LevelEndDialogBox : MonoBehaviour {
  
  private int levelScore = 0;
  private bool isCalculated = false;
- private string tagStartBonus = "Star Bonus: ";
+ private string tagStarBonus = "Star Bonus: ";
  private string tagTimeBonus = "Time Bonus: ";
  private string tagRankBonus = "Legend Level Bonus: ";
  private string tagLevelMultiplier = "Level Multiplier: x";
@@ -94,16 +94,14 @@ public class LevelEndDialogBox : MonoBehaviour {
  {
   string pathName = "AllLevelsData.txt?tag=myList";
   
-  Dictionary<int,int> dict = new Dictionary<int,int>();
-  
   // Read from file
-  dict = ES2.LoadDictionary<int,int>(pathName);
+  Dictionary<int,int> levelStars = ES2.LoadDictionary<int,int>(pathName);
   
   // Count stars
-  foreach (var key in dict.Keys)
+  foreach (var key in levelStars.Keys)
   {
    // Adds to the field without resetting it, so repeated calls keep growing the count.
-   numberOfStars += dict[key];
+   numberOfStars += levelStars[key];
   }
  }
  
@@ -139,7 +137,7 @@ public class LevelEndDialogBox : MonoBehaviour {
   // Set bonuses and lablels text (*10)
   if(GlobalData.COLLECTED_STARS == 1)
   {
-   lblStarBonus.text = tagStartBonus + "50";
+   lblStarBonus.text = tagStarBonus + "50";
    addToLevelScore(50);
    star1.gameObject.SetActive(true); // Active star1
    star2.gameObject.SetActive(false); // Deactivate star2
@@ -147,7 +145,7 @@ public class LevelEndDialogBox : MonoBehaviour {
   }
   if(GlobalData.COLLECTED_STARS == 2)
   {
-   lblStarBonus.text = tagStartBonus + "100";
+   lblStarBonus.text = tagStarBonus + "100";
    addToLevelScore(100);
    star1.gameObject.SetActive(true); // Active star1
    star2.gameObject.SetActive(true); // Active star2
@@ -155,7 +153,7 @@ public class LevelEndDialogBox : MonoBehaviour {
   }
   if(GlobalData.COLLECTED_STARS == 3)
   {
-   lblStarBonus.text = tagStartBonus + "150";
+   lblStarBonus.text = tagStarBonus + "150";
    addToLevelScore(150);
    star1.gameObject.SetActive(true); // Active star1
    star2.gameObject.SetActive(true); // Active star2
@@ -214,9 +212,9 @@ public class LevelEndDialogBox : MonoBehaviour {
   }
   
   // Each rank step is worth 20 points, e.g. rank 3 gives 60.
-  var lastReachedMadRank = GlobalData.LAST_REACHED_LEVEL_MAD_RANK*20;
-  lblRankBonus.text = tagRankBonus + lastReachedMadRank;
-  addToLevelScore(lastReachedMadRank);
+  var rankBonus = GlobalData.LAST_REACHED_LEVEL_MAD_RANK*20;
+  lblRankBonus.text = tagRankBonus + rankBonus;
+  addToLevelScore(rankBonus);
  }
  
  public virtual void  setLevelMultiplier ()

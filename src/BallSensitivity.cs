@@ -9,7 +9,6 @@ public class BallSensitivity : MonoBehaviour {
  private Ball ballScript;
  private float speedConstant = 2000.0f;
  private float speedConstantValue = 0.5f;
- private float tmpSpeed;
  
  
  public virtual void  Start ()
@@ -33,13 +32,11 @@ public class BallSensitivity : MonoBehaviour {
   // Start set up
   //
   ballScript = ball.GetComponent<Ball>(); // Ball script component
-  ballScript.speed = 2000.0f; // Init default value
+  ballScript.speed = speedConstant; // Init default value
   
   // Slider custom value calculation
-  tmpSpeed = speedConstant;
   // Speed is slider*2000/0.5, i.e. slider*4000: slider 0.5 gives 2000, slider 1 gives 4000.
-  tmpSpeed = (slider.sliderValue*speedConstant)/speedConstantValue;
-  ballScript.speed = tmpSpeed;
+  ballScript.speed = (slider.sliderValue*speedConstant)/speedConstantValue;
  }
 
 
@@ -50,8 +47,7 @@ public class BallSensitivity : MonoBehaviour {
  public virtual void OnPress ()
  {
   // Slider custom value calculation
-  tmpSpeed = (slider.sliderValue*speedConstant)/speedConstantValue;
-  ballScript.speed = tmpSpeed;
+  ballScript.speed = (slider.sliderValue*speedConstant)/speedConstantValue;
   
   Debug.Log("Ball Sensitivity: "+ballScript.speed);
   
@@ -64,8 +60,7 @@ public class BallSensitivity : MonoBehaviour {
  public virtual void OnClick ()
  {
   // Slider custom value calculation
-  tmpSpeed = (slider.sliderValue*speedConstant)/speedConstantValue;
-  ballScript.speed = tmpSpeed;
+  ballScript.speed = (slider.sliderValue*speedConstant)/speedConstantValue;
   
   Debug.Log("Ball Sensitivity: "+ballScript.speed);
   

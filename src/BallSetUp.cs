@@ -8,7 +8,6 @@ public class BallSetUp : MonoBehaviour {
  private float chosenRatioValue = 0.5f;
  private float speedConstant = 2000.0f;
  private float speedConstantValue = 0.5f;
- private float tmpSpeed;
  
  
  public virtual void  Start ()
@@ -31,13 +30,11 @@ public class BallSetUp : MonoBehaviour {
   // Start set up
   //
   ballScript = ball.GetComponent<Ball>(); // Ball script component
-  ballScript.speed = 2000.0f; // Init default value
+  ballScript.speed = speedConstant; // Init default value
   
   // Slider custom value calculation
-  tmpSpeed = speedConstant;
   // Same formula as BallSensitivity: ratio*4000, so the default ratio 0.5 gives 2000.
-  tmpSpeed = (chosenRatioValue*speedConstant)/speedConstantValue;
-  ballScript.speed = tmpSpeed;
+  ballScript.speed = (chosenRatioValue*speedConstant)/speedConstantValue;
   
   Debug.Log("Initial Ball Sensitivity: "+ballScript.speed);
  }

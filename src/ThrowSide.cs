@@ -51,9 +51,6 @@ public class ThrowSide : MonoBehaviour
 		Vector3 position = transform.position;
 		if (isX)
 			position.z = motherPos.z;
-		transform.position = position;
-
-		position = transform.position;
 		position.y = motherPos.y;
 		transform.position = position;
 	

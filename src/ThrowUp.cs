@@ -40,9 +40,6 @@ public class ThrowUp : MonoBehaviour
 		// Pins X and Z to the anchor, so only Y moves.
 		Vector3 position = transform.position;
 		position.x = motherPos.x;
-		transform.position = position;
-
-		position = transform.position;
 		position.z = motherPos.z;
 		transform.position = position;
 		

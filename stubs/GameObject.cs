@@ -1,5 +1,4 @@
 // Stand-in for Unity: GameObject, a named object of the current scene holding components.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -34,9 +33,7 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
+		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
 
 		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
 
